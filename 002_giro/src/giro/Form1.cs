@@ -1163,9 +1163,6 @@ namespace giro
 			this.dataGrid1.Name = "dataGrid1";
 			this.dataGrid1.Size = new System.Drawing.Size(936, 264);
 			this.dataGrid1.TabIndex = 10;
-			this.dataGrid1.TableStyles.AddRange(new System.Windows.Forms.DataGridTableStyle[] {
-																								  this.BetalingenTableStyle,
-																								  this.RubriekenTableStyle});
 			this.dataGrid1.StyleChanged += new System.EventHandler(this.dataGrid1_StyleChanged);
 			this.dataGrid1.Scroll += new System.EventHandler(this.dataGrid1_Scroll);
 			this.dataGrid1.SizeChanged += new System.EventHandler(this.dataGrid1_SizeChanged);
@@ -1311,6 +1308,11 @@ namespace giro
 			this.RubriekenStyle.MappingName = "rubriek";
 			this.RubriekenStyle.NullText = "";
 			this.RubriekenStyle.Width = 400;
+			// Added once both table styles have their MappingName: Mono refuses two table styles
+			// with the same name, and an empty one counts.
+			this.dataGrid1.TableStyles.AddRange(new System.Windows.Forms.DataGridTableStyle[] {
+																								  this.BetalingenTableStyle,
+																								  this.RubriekenTableStyle});
 			// 
 			// Form1
 			// 
