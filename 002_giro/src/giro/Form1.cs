@@ -284,6 +284,8 @@ namespace giro
 			dataSet11.Betalingen.RowDeleted += new System.Data.DataRowChangeEventHandler(this.Betalingen_RowChanged);
 			dataSet11.Betalingen.RowChanging += new System.Data.DataRowChangeEventHandler(this.Betalingen_RowChanging);
 			dataSet11.Rubriek.RowChanging += new System.Data.DataRowChangeEventHandler(this.Rubriek_RowChanging);
+			// A delete raises RowDeleting, not RowChanging, so the refusal is hooked there too.
+			dataSet11.Rubriek.RowDeleting += new System.Data.DataRowChangeEventHandler(this.Rubriek_RowChanging);
 			FillRekCombobox(false);
 			FillRekCombobox(true);
 			// 255 is the "not yet numbered" marker replaced in Betalingen_RowChanged.

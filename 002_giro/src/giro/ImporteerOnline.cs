@@ -341,6 +341,7 @@ namespace giro {
 			}
 			catch {
 				MessageBox.Show("Je moet ooit iets gedownload en opgeslagen hebben in Internet Explorer");
+				return;
 			}
 			// Files newer than this moment count as produced by this run, both here and when
 			// importing.

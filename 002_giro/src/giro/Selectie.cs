@@ -579,14 +579,15 @@ namespace giro {
 				Filter += "Naam LIKE '*" + Quote(Naam) + "*'";
 			}
 			// A zero amount counts as "not set". With only BedragVan set, the filter is an exact
-			// match, for example Bedrag = '12.5'. With BedragTem set, it is an inclusive range.
+			// match, for example Bedrag = '12,50'. With BedragTem set, it is an inclusive range.
+			// Both are written in the current culture, as the data set's nl-NL locale reads them.
 			if (BedragVan != 0 || BedragTem != 0) {
 				if (!FirstItem) Filter += " AND ";
 				FirstItem = false;
                 if (BedragTem != 0)
                     Filter += "Bedrag >= '" + BedragVan.ToString("N2") + "' AND Bedrag <= '" + BedragTem.ToString("N2") + "'";
                 else
-                    Filter += "Bedrag = '" + BedragVan.ToString(frmEN) + "'";
+                    Filter += "Bedrag = '" + BedragVan.ToString("N2") + "'";
 			}
 			if (AfBij != "") {
 				if (!FirstItem) Filter += " AND ";

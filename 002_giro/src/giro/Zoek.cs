@@ -273,6 +273,7 @@ namespace giro
 
 			// Only the Zoeken button restarts from the first row (searching down) or the last row
 			// (searching up). Volgende zoeken continues from the current row.
+			bool opStart = (sender == this.btZoek && form1.dgCMbet.Count > 0);
 			if (sender == this.btZoek)
 			{
 				form1.dataGrid1.CurrentRowIndex = (rbOmlaag.Checked)?0:(form1.dataSet11.Betalingen.Rows.Count -1);
@@ -290,12 +291,14 @@ namespace giro
 				previousPosition = form1.dgCMbet.Position;
 
 				// The row is advanced before it is tested, so a continued search never finds the
-				// current row again. Going down, the loop stops at the last row; going up, it
-				// stops at row 0.
-				while ((rbOmlaag.Checked && form1.dataGrid1.CurrentRowIndex < form1.dgCMbet.Count - 1) ||
+				// current row again; a new search tests its first row too. Going down, the loop
+				// stops at the last row; going up, it stops at row 0.
+				while (opStart || (rbOmlaag.Checked && form1.dataGrid1.CurrentRowIndex < form1.dgCMbet.Count - 1) ||
 					  (rbOmhoog.Checked && form1.dataGrid1.CurrentRowIndex > 0))
 				{
-					VlgRij();
+					if (!opStart)
+						VlgRij();
+					opStart = false;
 
 					DataSet1.BetalingenRow dr = (DataSet1.BetalingenRow)((DataRowView)form1.dgCMbet.Current).Row;
 
