@@ -1,0 +1,166 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Xunit;
+
+namespace giro.Tests
+{
+	public class EditTests
+	{
+		/// <summary>Three payments of one account; the grid shows them newest first.</summary>
+		static Form1 DrieBetalingen()
+		{
+			Giro.NewDb(Giro.Row(1234567, "2024-01-01", 1, "Werkgever", "100", true, "100", "Loon"),
+				Giro.Row(1234567, "2024-01-02", 1, "Albert Heijn", "10", false, "90", "Boodschappen"),
+				Giro.Row(1234567, "2024-01-03", 1, "Shell", "20", false, "70"),
+				"INSERT INTO Rubriek VALUES ('Loon'), ('Boodschappen'), ('Oud')");
+			return Giro.Start();
+		}
+
+		static decimal Saldo(string datum)
+		{
+			return (decimal)Giro.Query("SELECT Saldo FROM Betalingen WHERE Datum = '" + datum + " 00:00:00'").Rows[0][0];
+		}
+
+		[Fact]
+		public void EditModeRecomputesTheBalancesAndSavesThem()
+		{
+			using (Form1 f = DrieBetalingen())
+			{
+				Giro.Menu(f, 1, 1).PerformClick();
+				f.dgCMbet.Position = 1;
+				f.dataGrid1[1, 4] = 30m;
+				f.dgCMbet.EndCurrentEdit();
+				Giro.Idle();
+			}
+			Assert.Equal(70m, Saldo("2024-01-02"));
+			Assert.Equal(50m, Saldo("2024-01-03"));
+		}
+
+		[Fact]
+		public void ATypedSaldoAnchorsEarlierAndLaterRows()
+		{
+			using (Form1 f = DrieBetalingen())
+			{
+				Giro.Menu(f, 1, 1).PerformClick();
+				f.dgCMbet.Position = 1;
+				f.dataGrid1[1, 6] = 200m;
+				f.dgCMbet.EndCurrentEdit();
+				Giro.Idle();
+			}
+			Assert.Equal(210m, Saldo("2024-01-01"));
+			Assert.Equal(200m, Saldo("2024-01-02"));
+			Assert.Equal(180m, Saldo("2024-01-03"));
+		}
+
+		[Fact]
+		public void ANewRowGetsTheNextVolgnrAndBedragAndTegenrekeningAreRequired()
+		{
+			using (Form1 f = DrieBetalingen())
+			{
+				Giro.Menu(f, 1, 1).PerformClick();
+				DataRowView v = (DataRowView)((DataView)f.dgCMbet.List).AddNew();
+				v["Rekening"] = 1234567;
+				v["Datum"] = new DateTime(2024, 1, 3);
+				v["Bedrag"] = 5m;
+				v.EndEdit();
+				Giro.Idle();
+
+				v = (DataRowView)((DataView)f.dgCMbet.List).AddNew();
+				v["Rekening"] = 1234567;
+				v["Datum"] = new DateTime(2024, 1, 4);
+				v["Bedrag"] = DBNull.Value;
+				Assert.Equal("Bedrag moet ingevuld zijn.\n", Assert.ThrowsAny<Exception>(() => v.EndEdit()).Message);
+				v["Bedrag"] = 5m;
+				v["Tegenrekening"] = DBNull.Value;
+				Assert.Equal("Tegenrekening moet ingevuld zijn.\n", Assert.ThrowsAny<Exception>(() => v.EndEdit()).Message);
+				v.CancelEdit();
+			}
+			DataTable t = Giro.Query("SELECT Volgnr, Saldo FROM Betalingen WHERE Datum = '2024-01-03 00:00:00' ORDER BY Volgnr");
+			Assert.Equal(2, t.Rows.Count);
+			Assert.Equal((byte)2, t.Rows[1]["Volgnr"]);
+			Assert.Equal(4, Giro.Query("SELECT * FROM Betalingen").Rows.Count);
+		}
+
+		[Fact]
+		public void OutsideEditModeOnlyRubriekOfAnExistingRowIsEditable()
+		{
+			using (Form1 f = DrieBetalingen())
+			{
+				f.dataGrid1.CurrentCell = new DataGridCell(0, 8);
+				Assert.False(f.dataGrid1.ReadOnly);
+				f.dataGrid1.CurrentCell = new DataGridCell(0, 3);
+				Assert.True(f.dataGrid1.ReadOnly);
+				Giro.Menu(f, 1, 1).PerformClick();
+				f.dataGrid1.CurrentCell = new DataGridCell(0, 2);
+				Assert.False(f.dataGrid1.ReadOnly);
+			}
+		}
+
+		[Fact]
+		public void RijVerwijderenDeletesTheClickedRowAndRecomputesTheBalances()
+		{
+			using (Form1 f = DrieBetalingen())
+			{
+				Giro.Menu(f, 1, 1).PerformClick();
+				Giro.Set(f, "selectedrij", 1);
+				Giro.Get<MenuItem>(f, "miDelRij").PerformClick();
+				Giro.Idle();
+			}
+			Assert.Equal(2, Giro.Query("SELECT * FROM Betalingen").Rows.Count);
+			Assert.Equal(80m, Saldo("2024-01-03"));
+		}
+
+		[Fact]
+		public void BeheerRubriekenAddsAndRenamesAndSaves()
+		{
+			using (Form1 f = DrieBetalingen())
+			{
+				Giro.Menu(f, 1, 0).PerformClick();
+				Assert.Same(f.dataSet11.Rubriek, f.dataGrid1.DataSource);
+				DataView rubrieken = (DataView)f.dgCMrub.List;
+				DataRowView v = rubrieken.AddNew();
+				v["rubriek"] = "Vakantie";
+				v.EndEdit();
+				rubrieken[rubrieken.Find("Oud")]["rubriek"] = "Nieuw";
+				Giro.Menu(f, 1, 0).PerformClick();
+				Assert.Same(f.dataSet11.Betalingen, f.dataGrid1.DataSource);
+			}
+			Assert.Equal(1, Giro.Query("SELECT * FROM Rubriek WHERE rubriek = 'Vakantie'").Rows.Count);
+			Assert.Equal(1, Giro.Query("SELECT * FROM Rubriek WHERE rubriek = 'Nieuw'").Rows.Count);
+			Assert.Equal(0, Giro.Query("SELECT * FROM Rubriek WHERE rubriek = 'Oud'").Rows.Count);
+		}
+
+		[Fact]
+		public void ARubriekStillInUseCannotBeDeleted()
+		{
+			using (Form1 f = DrieBetalingen())
+			{
+				Giro.Menu(f, 1, 0).PerformClick();
+				DataView rubrieken = (DataView)f.dgCMrub.List;
+				f.dgCMrub.Position = rubrieken.Find("Loon");
+				Exception e = Assert.ThrowsAny<Exception>(() => rubrieken.Delete(f.dgCMrub.Position));
+				Assert.Equal("Deze rubriek wordt nog gebruikt, en kan daarom niet verwijderd worden.", e.Message);
+				f.dgCMrub.Position = rubrieken.Find("Oud");
+				rubrieken.Delete(f.dgCMrub.Position);
+				Giro.Menu(f, 1, 0).PerformClick();
+			}
+			Assert.Equal(1, Giro.Query("SELECT * FROM Rubriek WHERE rubriek = 'Loon'").Rows.Count);
+			Assert.Equal(0, Giro.Query("SELECT * FROM Rubriek WHERE rubriek = 'Oud'").Rows.Count);
+		}
+
+		[Fact]
+		public void AllesVerwijderenEmptiesTheDatabaseAfterConfirmation()
+		{
+			using (Form1 f = DrieBetalingen())
+			{
+				var gevraagd = Giro.Answering(DialogResult.OK, () => Giro.Menu(f, 1, 2).PerformClick());
+				Assert.Equal("Weet u zeker dat u alle rijen en alle rubrieken wilt verwijderen?", gevraagd[0]);
+				Assert.Equal(0, f.dgCMbet.Count);
+			}
+			Assert.Equal(0, Giro.Query("SELECT * FROM Betalingen").Rows.Count);
+			Assert.Equal("", Giro.Query("SELECT rubriek FROM Rubriek").Rows[0][0]);
+			Assert.Equal(1, Giro.Query("SELECT rubriek FROM Rubriek").Rows.Count);
+		}
+	}
+}

@@ -1,0 +1,417 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace giro.Tests
+{
+	public class ViewTests
+	{
+		/// <summary>Payments of two accounts; the grid shows them newest first.</summary>
+		static Form1 TweeRekeningen()
+		{
+			Giro.NewDb(Giro.Row(1111111, "2024-01-01", 1, "Werkgever", "100", true, "100", "Loon", "Salaris januari"),
+				Giro.Row(1111111, "2024-01-02", 1, "Albert Heijn", "12.5", false, "87.5", "Boodschappen", "Pinbetaling Utrecht"),
+				Giro.Row(2222222, "2024-01-03", 1, "O''Brien", "20", false, "80", "", "Huur"),
+				Giro.Row(2222222, "2024-01-04", 1, "Shell", "30", false, "50"),
+				"INSERT INTO Rubriek VALUES ('Loon'), ('Boodschappen')");
+			return Giro.Start();
+		}
+
+		static string Naam(Form1 f)
+		{
+			return (string)((DataRowView)f.dgCMbet.Current)["Naam"];
+		}
+
+		/// <summary>Counts the pages that the print document renders.</summary>
+		static int[] TelPaginas(Form1 f)
+		{
+			int[] paginas = { 0 };
+			PrintDocument doc = (PrintDocument)Giro.Call(f, "PrintDoc");
+			doc.PrintPage += delegate { paginas[0]++; };
+			return paginas;
+		}
+
+		[Fact]
+		public void AfdrukvoorbeeldShowsAllPagesThatTheRowsNeed()
+		{
+			string[] sql = new string[120];
+			for (int i = 0; i < sql.Length; i++)
+				sql[i] = Giro.Row(1111111, new DateTime(2023, 1, 1).AddDays(i).ToString("yyyy-MM-dd"), 1, "Regel " + i, "1", true, i.ToString());
+			Giro.NewDb(sql);
+			using (Form1 f = Giro.Start())
+			{
+				int[] paginas = TelPaginas(f);
+				Giro.Answering(dlg =>
+				{
+					Assert.IsType<PrintPreviewDialog>(dlg);
+					for (int i = 0; i < 20 && paginas[0] == 0; i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(100);
+					}
+					dlg.Close();
+				}, () => Giro.Menu(f, 0, 2).PerformClick());
+				Assert.True(paginas[0] >= 3, paginas[0] + " pagina's");
+			}
+		}
+
+		[Fact]
+		public void AfdrukkenPrintsOnThePrinter()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				int[] paginas = TelPaginas(f);
+				var dialogen = Giro.Answering(DialogResult.OK, () => Giro.Menu(f, 0, 3).PerformClick());
+				Assert.Single(dialogen);
+				Assert.Equal(1, paginas[0]);
+			}
+		}
+
+		[Fact]
+		public void ExitSavesPendingChangesAndWritesGiroCfg()
+		{
+			Form1 f = TweeRekeningen();
+			Giro.Menu(f, 1, 1).PerformClick();
+			f.dgCMbet.Position = 0;
+			f.dataGrid1[0, 3] = "Esso";
+			f.dgCMbet.EndCurrentEdit();
+			Giro.Menu(f, 0, 5).PerformClick();
+			Assert.True(f.IsDisposed || !f.Visible);
+			Assert.Equal(1, Giro.Query("SELECT * FROM Betalingen WHERE Naam = 'Esso'").Rows.Count);
+			DataSet cfg = new DataSet();
+			cfg.ReadXml(Giro.Cfg);
+			Assert.Equal(f.NaamStyle.Width.ToString(), cfg.Tables["cfg"].Rows[0]["Naam"]);
+		}
+
+		[Fact]
+		public void KolombreedteRestoresStandardAndSavedSettings()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				f.RekeningStyle.Width = 10;
+				Giro.Menu(f, 2, 0, 0).PerformClick();
+				Assert.Equal(75, f.RekeningStyle.Width);
+				f.CodeStyle.Width = 123;
+				Giro.Menu(f, 2, 0, 1).PerformClick();
+				f.CodeStyle.Width = 60;
+				Giro.Menu(f, 2, 0, 2).PerformClick();
+				Assert.Equal(123, f.CodeStyle.Width);
+			}
+			Assert.Contains("<cfg1>", File.ReadAllText(Giro.Cfg));
+		}
+
+		[Fact]
+		public void SelectieFiltersTheGridAndRefusesWrongInput()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				var meldingen = Giro.Answering(dlg =>
+				{
+					if (dlg is Selectie)
+					{
+						Giro.Find<TextBox>(dlg, "tbBedragVan").Text = "abc";
+						Giro.Find<Button>(dlg, "btOK").PerformClick();
+						Application.DoEvents();
+						Giro.Find<TextBox>(dlg, "tbBedragVan").Text = "0,00";
+						Giro.Find<TextBox>(dlg, "tbNaam").Text = "heijn";
+						Giro.Find<Button>(dlg, "btOK").PerformClick();
+					}
+					else
+						dlg.DialogResult = DialogResult.OK;
+				}, () => Giro.Menu(f, 2, 1, 0).PerformClick());
+				Assert.Equal("'Bedrag vanaf' moet juist worden ingevuld.", meldingen[1]);
+				Assert.Equal(1, f.dgCMbet.Count);
+				Assert.Equal("Albert Heijn", Naam(f));
+				Giro.Menu(f, 2, 1, 3).PerformClick();
+				Assert.Equal(4, f.dgCMbet.Count);
+			}
+		}
+
+		[Fact]
+		public void MaakFilterCombinesTheCriteriaThatAreSet()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				Selectie s = new Selectie(f);
+				Giro.Answering(dlg =>
+				{
+					Giro.Find<TextBox>(dlg, "tbCode").Text = "BA, GM";
+					Giro.Find<TextBox>(dlg, "tbNaam").Text = "O'Brien";
+					Giro.Find<TextBox>(dlg, "tbBedragVan").Text = "20,00";
+					Giro.Find<ComboBox>(dlg, "cbAfBij").SelectedItem = "Af";
+					Giro.Find<Button>(dlg, "btOK").PerformClick();
+				}, () => s.ShowDialog(f));
+				string filter = s.MaakFilter();
+				Assert.Equal("(Code = 'BA' OR Code = 'GM') AND Naam LIKE '*O''Brien*' AND Bedrag = '20,00' AND AfBij = 'false'", filter);
+				Assert.Single(f.dataSet11.Betalingen.Select(filter));
+
+				Giro.Answering(dlg =>
+				{
+					Giro.Find<Button>(dlg, "btReset").PerformClick();
+					Giro.Find<TextBox>(dlg, "tbDatumVan").Text = "2-1-2024";
+					Giro.Find<TextBox>(dlg, "tbDatumTem").Text = "3-1-2024";
+					Giro.Find<TextBox>(dlg, "tbBedragVan").Text = "10,00";
+					Giro.Find<TextBox>(dlg, "tbBedragTem").Text = "25,00";
+					Giro.Find<Button>(dlg, "btOK").PerformClick();
+				}, () => s.ShowDialog(f));
+				filter = s.MaakFilter();
+				Assert.Equal("Datum >= '2-1-2024' AND Datum <= '3-1-2024' AND Bedrag >= '10,00' AND Bedrag <= '25,00'", filter);
+				Assert.Equal(2, f.dataSet11.Betalingen.Select(filter).Length);
+			}
+		}
+
+		[Fact]
+		public void SelectieOkRefusesDatesAndAmountsInTheWrongOrder()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				Selectie s = new Selectie(f);
+				var meldingen = Giro.Answering(dlg =>
+				{
+					if (dlg is Selectie)
+					{
+						Giro.Find<TextBox>(dlg, "tbDatumTem").Text = "3-1-2024";
+						Giro.Find<Button>(dlg, "btOK").PerformClick();
+						Application.DoEvents();
+						Giro.Find<TextBox>(dlg, "tbBedragVan").Text = "30,00";
+						Giro.Find<TextBox>(dlg, "tbBedragTem").Text = "20,00";
+						Giro.Find<TextBox>(dlg, "tbDatumTem").Text = "";
+						Giro.Find<Button>(dlg, "btOK").PerformClick();
+						Application.DoEvents();
+						Giro.Find<TextBox>(dlg, "tbBedragTem").Text = "x";
+						Giro.Find<Button>(dlg, "btOK").PerformClick();
+						Application.DoEvents();
+						Giro.Find<TextBox>(dlg, "tbBedragTem").Text = "0,00";
+						Giro.Find<TextBox>(dlg, "tbTegenrekening").Text = "abc";
+						Giro.Find<Button>(dlg, "btOK").PerformClick();
+						Application.DoEvents();
+						dlg.DialogResult = DialogResult.Cancel;
+					}
+					else
+						dlg.DialogResult = DialogResult.OK;
+				}, () => s.ShowDialog(f));
+				Assert.Equal(new string[] { "Selectie",
+					"'Datum vanaf' moet ingevuld worden, als 'datum t/m' is ingevuld.",
+					"'Bedrag vanaf' moet kleiner of gelijk zijn aan 'bedrag t/m'.",
+					"'Bedrag t/m' moet juist worden ingevuld.",
+					"'Tegenrekening' moet juist worden ingevuld." }, meldingen.ToArray());
+				Assert.Equal("", s.MaakFilter());
+			}
+		}
+
+		[Fact]
+		public void SorteringSetsTheGridsOrderAndAnnulerenKeepsIt()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				DataView dv = (DataView)f.dgCMbet.List;
+				Assert.Equal("Datum DESC, Volgnr", dv.Sort);
+				Giro.Answering(dlg =>
+				{
+					Giro.Find<ComboBox>(dlg, "cbKolom1").SelectedItem = "Bedrag";
+					Giro.Find<CheckBox>(dlg, "chAflopend1").Checked = true;
+					Giro.Find<ComboBox>(dlg, "cbKolom2").SelectedItem = "";
+					Giro.Find<Button>(dlg, "btOK").PerformClick();
+				}, () => Giro.Menu(f, 2, 2).PerformClick());
+				Assert.Equal("Bedrag DESC", dv.Sort);
+				Assert.Equal("Werkgever", Naam(f));
+				Giro.Answering(dlg =>
+				{
+					Giro.Find<ComboBox>(dlg, "cbKolom1").SelectedItem = "Naam";
+					Giro.Find<Button>(dlg, "btAnnuleren").PerformClick();
+				}, () => Giro.Menu(f, 2, 2).PerformClick());
+				Assert.Equal("Bedrag DESC", dv.Sort);
+			}
+		}
+
+		[Fact]
+		public void SorteringInitVeldenAndMaakSorteringRoundTrip()
+		{
+			Sortering s = new Sortering();
+			foreach (string sort in new string[] { "Datum DESC, Volgnr", "Rekening, Naam DESC, Bedrag", "" })
+			{
+				s.InitVelden(sort);
+				Assert.Equal(sort, s.MaakSortering());
+			}
+		}
+
+		[Fact]
+		public void OptellenShowsTheTotalsOfTheRowsShown()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				f.cbRek.SelectedItem = "1111111";
+				string[] totalen = null;
+				Giro.Answering(dlg =>
+				{
+					totalen = new string[] { Giro.Find<Label>(dlg, "lbAf").Text, Giro.Find<Label>(dlg, "lbBij").Text, Giro.Find<Label>(dlg, "lbTot").Text };
+					dlg.Close();
+				}, () => Giro.Menu(f, 2, 3).PerformClick());
+				Assert.Equal(new string[] { 12.5m.ToString("c"), 100m.ToString("c"), 87.5m.ToString("c") }, totalen);
+			}
+		}
+
+		[Fact]
+		public void KnoppenbalkSwitchesBetweenBigAndSmallIcons()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				ToolBar tb = Giro.Get<ToolBar>(f, "toolBar1");
+				Assert.Equal(16, tb.ImageList.ImageSize.Width);
+				Giro.Menu(f, 2, 4, 0).PerformClick();
+				Assert.Equal(32, tb.ImageList.ImageSize.Width);
+				Giro.Get<ContextMenu>(f, "cmIconSize").MenuItems[1].PerformClick();
+				Assert.Equal(16, tb.ImageList.ImageSize.Width);
+			}
+		}
+
+		[Fact]
+		public void InfoShowsTheNameAndVersion()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				string tekst = "";
+				Giro.Answering(dlg =>
+				{
+					foreach (Control c in dlg.Controls)
+						tekst += c.Text + "|";
+					dlg.Close();
+				}, () => Giro.Menu(f, 3).PerformClick());
+				Assert.Contains("|" + f.Text + "|", tekst);
+				Assert.Contains("Versie 1.0.0|", tekst);
+			}
+		}
+
+		[Fact]
+		public void TheAccountSelectorShowsOneAccountOrAll()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				Assert.Equal(new object[] { Form1.ALLE, "1111111", "2222222" }, new System.Collections.ArrayList(f.cbRek.Items).ToArray());
+				f.cbRek.SelectedItem = "2222222";
+				Assert.Equal(2, f.dgCMbet.Count);
+				Assert.Equal("Shell", Naam(f));
+				f.cbRek.SelectedItem = Form1.ALLE;
+				Assert.Equal(4, f.dgCMbet.Count);
+			}
+		}
+
+		[Fact]
+		public void EnterShowsTheRowInToonRegel()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				f.dgCMbet.Position = 2;
+				string[] getoond = null;
+				Giro.Answering(dlg =>
+				{
+					getoond = new string[] { Giro.Find<Label>(dlg, "lbNaam").Text, Giro.Find<Label>(dlg, "lbDatum").Text, Giro.Find<Label>(dlg, "lbBedrag").Text, Giro.Find<Label>(dlg, "lbAfBij").Text, Giro.Find<Label>(dlg, "lbRubriek").Text, Giro.Find<Label>(dlg, "lbMededelingen1").Text.Trim() };
+					dlg.Close();
+				}, () => Giro.Call(f.dataGrid1, "OnKeyDown", new KeyEventArgs(Keys.Return)));
+				Assert.Equal(new string[] { "Albert Heijn", "02-01-2024", 12.5m.ToString("c"), "Af", "Boodschappen", "Pinbetaling Utrecht" }, getoond);
+			}
+		}
+
+		[Fact]
+		public void ZoekenFindsTextAndSaysWhenNothingIsFound()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				Func<string, bool, System.Collections.Generic.List<string>> zoek = (tekst, heelWoord) => Giro.Answering(dlg =>
+				{
+					if (dlg is Zoek)
+					{
+						Giro.Find<TextBox>(dlg, "tbZoek").Text = tekst;
+						Giro.Find<CheckBox>(dlg, "chHeelWoord").Checked = heelWoord;
+						Giro.Find<Button>(dlg, "btZoek").PerformClick();
+						dlg.DialogResult = DialogResult.Cancel;
+					}
+					else
+						dlg.DialogResult = DialogResult.OK;
+				}, () => Giro.Menu(f, 1, 3).PerformClick());
+
+				Assert.Single(zoek("UTRECHT", false));
+				Assert.Equal(new DataGridCell(2, 9), f.dataGrid1.CurrentCell);
+				TextBox tb = f.MededelingenStyle.TextBox;
+				Assert.Equal("Utrecht", tb.SelectedText);
+				Assert.True(f.miFindNext.Enabled);
+
+				Assert.Equal("\"Utrech\" niet gevonden...", zoek("Utrech", true)[1]);
+				Assert.Single(zoek("Huur", true));
+				Assert.Equal(1, f.dgCMbet.Position);
+				Assert.Single(zoek("Shell", false));
+				Assert.Equal(new DataGridCell(0, 3), f.dataGrid1.CurrentCell);
+
+				zoek("", false);
+				Assert.False(f.miFindNext.Enabled);
+				Assert.False(f.tlFindNext.Enabled);
+			}
+		}
+
+		[Fact]
+		public void ZoekVolgendeGoesOnFromTheRowFoundWithMatchCase()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				Giro.Answering(dlg =>
+				{
+					Giro.Find<TextBox>(dlg, "tbZoek").Text = "a";
+					Giro.Find<CheckBox>(dlg, "chHoofdKlein").Checked = true;
+					Giro.Find<Button>(dlg, "btZoek").PerformClick();
+					dlg.DialogResult = DialogResult.Cancel;
+				}, () => Giro.Menu(f, 1, 3).PerformClick());
+				Assert.Equal(new DataGridCell(2, 8), f.dataGrid1.CurrentCell);
+				Giro.Menu(f, 1, 4).PerformClick();
+				Assert.Equal(new DataGridCell(3, 9), f.dataGrid1.CurrentCell);
+				Assert.Equal("\"a\" niet gevonden...", Giro.Answering(DialogResult.OK, () => Giro.Menu(f, 1, 4).PerformClick())[0]);
+				Assert.Equal(3, f.dgCMbet.Position);
+			}
+		}
+
+		[Fact]
+		public void ToolbarButtonsRunTheirMenuItemsAndWideCellsShowATooltip()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				ToolBar tb = Giro.Get<ToolBar>(f, "toolBar1");
+				var dialogen = Giro.Answering(DialogResult.OK, () => Giro.Call(tb, "OnButtonClick", new ToolBarButtonClickEventArgs(Giro.Get<ToolBarButton>(f, "tlSom"))));
+				Assert.Equal(new string[] { "Totaal" }, dialogen.ToArray());
+
+				f.dataGrid1.Focus();
+				Giro.Call(tb, "OnButtonClick", new ToolBarButtonClickEventArgs(Giro.Get<ToolBarButton>(f, "tlReadOnly")));
+				Assert.True(Giro.Menu(f, 1, 1).Checked);
+
+				string lang = "Een mededeling die veel breder is dan de kolom Mededelingen van het rooster";
+				((DataRowView)f.dgCMbet.Current)["Mededelingen"] = lang;
+				f.dgCMbet.EndCurrentEdit();
+				Rectangle cel = f.dataGrid1.GetCellBounds(0, 9);
+				Giro.Call(f.dataGrid1, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, cel.X + 5, cel.Y + 5, 0));
+				Assert.Equal(lang, Giro.Get<ToolTip>(f, "toolTip1").GetToolTip(f.dataGrid1));
+			}
+		}
+
+		[Fact]
+		public void TheComboColumnsShowAndWriteBackAfBijAndRubriek()
+		{
+			using (Form1 f = TweeRekeningen())
+			{
+				Assert.Equal("Bij", f.dataGrid1[3, 5]);
+				Assert.Equal("Af", f.dataGrid1[2, 5]);
+				Giro.Menu(f, 1, 1).PerformClick();
+				f.dataGrid1.Focus();
+				f.dataGrid1.CurrentCell = new DataGridCell(3, 5);
+				f.AfBijStyle.ComboBox.SelectedIndex = 0;
+				f.dataGrid1.CurrentCell = new DataGridCell(3, 8);
+				Assert.Equal(false, ((DataRowView)f.dgCMbet.List[3])["AfBij"]);
+				Assert.Equal("Loon", f.dataGrid1[3, 8]);
+				f.RubriekStyle.ComboBox.SelectedIndex = f.RubriekStyle.ComboBox.FindStringExact("Boodschappen");
+				f.dataGrid1.CurrentCell = new DataGridCell(2, 8);
+				Assert.Equal("Boodschappen", ((DataRowView)f.dgCMbet.List[3])["Rubriek"]);
+			}
+		}
+	}
+}
