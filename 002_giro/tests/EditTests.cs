@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,6 +29,7 @@ namespace giro.Tests
 			using (Form1 f = DrieBetalingen())
 			{
 				Giro.Menu(f, 1, 1).PerformClick();
+				Assert.True(f.dataGrid1.GetCellBounds(3, 0).Top > f.dataGrid1.GetCellBounds(2, 0).Top);
 				f.dgCMbet.Position = 1;
 				f.dataGrid1[1, 4] = 30m;
 				f.dgCMbet.EndCurrentEdit();

@@ -273,6 +273,7 @@ namespace giro
 			RubriekStyle.ComboBox.ValueMember = RUBRIEK;
 			dgCMbet = (System.Windows.Forms.CurrencyManager)(this.BindingContext[dataSet11.Betalingen]);
 			dgCMrub = (System.Windows.Forms.CurrencyManager)(this.BindingContext[dataSet11.Rubriek]);
+			dataGrid1.ReadOnlyChanged += new System.EventHandler(dataGrid1_ReadOnlyChanged);
 			((System.Data.DataView)dgCMrub.List).Sort = RUBRIEK;
 			// Called with a null sender, it applies the current sort without opening the dialog.
 			miSortering_Click(null,null);
@@ -3161,6 +3162,18 @@ namespace giro
 		private void dataGrid1_SizeChanged(object sender, System.EventArgs e)
 		{
 			this.HideComboBoxes();
+		}
+
+		/// <summary>
+		/// Mono's DataGrid keeps its rows when ReadOnly changes, so the row for a new entry took
+		/// the place of the last payment. Refreshing the shown list lays the rows out again.
+		/// </summary>
+		private void dataGrid1_ReadOnlyChanged(object sender, System.EventArgs e)
+		{
+			if (dataGrid1.DataSource != null)
+			{
+				((CurrencyManager)BindingContext[dataGrid1.DataSource]).Refresh();
+			}
 		}
 
 		private void dataGrid1_StyleChanged(object sender, System.EventArgs e)
