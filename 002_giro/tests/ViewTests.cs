@@ -60,6 +60,32 @@ namespace giro.Tests
 		}
 
 		[Fact]
+		public void APrintedPageHoldsTheHeaderAndEveryRowShown()
+		{
+			using (Form1 f = TweeRekeningen())
+			using (Bitmap blad = new Bitmap(1100, 850))
+			using (Graphics g = Graphics.FromImage(blad))
+			{
+				f.cbRek.SelectedItem = "1111111";
+				g.Clear(Color.White);
+				Giro.Call(f, "PrintDoc");
+				Giro.Call(f, "myDocument_PrintPage", null, new PrintPageEventArgs(g, new Rectangle(50, 50, 1000, 750), new Rectangle(0, 0, 1100, 850), new PageSettings()));
+				int regels = 0;
+				bool inRegel = false;
+				for (int y = 0; y < blad.Height; y++)
+				{
+					bool inkt = false;
+					for (int x = 0; x < blad.Width && !inkt; x++)
+						inkt = blad.GetPixel(x, y).GetBrightness() < 0.5;
+					if (inkt && !inRegel)
+						regels++;
+					inRegel = inkt;
+				}
+				Assert.Equal(3, regels);
+			}
+		}
+
+		[Fact]
 		public void AfdrukkenPrintsOnThePrinter()
 		{
 			using (Form1 f = TweeRekeningen())

@@ -3029,6 +3029,10 @@ namespace giro
 			RectangleF sMerkBaar= new RectangleF(0,0,10,10);
 			int iSavRow = dataGrid1.CurrentRowIndex;
 			System.Drawing.Font font = new Font("arial",8);
+			// Under Mono a printer clips text in a rectangle of its measured size away entirely, so
+			// the text is not clipped.
+			System.Drawing.StringFormat sfDruk = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericDefault);
+			sfDruk.FormatFlags |= System.Drawing.StringFormatFlags.NoClip;
 			e.PageSettings.Landscape = true;
 			string[] columns = new string[dataGrid1.TableStyles[0].GridColumnStyles.Count];
 			int[] columnXWidth = new int[columns.Length];
@@ -3052,10 +3056,10 @@ namespace giro
 				columnXWidth[iTeller] = (int)(columnXWidth[iTeller] * fTop);
 			}
 			fTop = e.MarginBounds.Top;
-			dataGrid1.CurrentRowIndex = 0;
+			int iRij = -1;
 			try
 			{
-				while (dataGrid1.CurrentRowIndex < (dgCMbet.Count-1))
+				while (iRij < (dgCMbet.Count-1))
 				{
 						if (fTop == e.MarginBounds.Top)
 						{
@@ -3077,11 +3081,11 @@ namespace giro
 									sMerkBaar.X = fKol;
 									fKol += columnXWidth[iTeller];
 									sMerkBaar.Y = fTop;
-									sMerkBaar.Width = sMeet.Width;
+									sMerkBaar.Width = columnXWidth[iTeller];
 									sMerkBaar.Height = sMeet.Height;
 									if (iRijTeller == this.PrintBlz)
 									{
-										e.Graphics.DrawString(columns[iTeller],font,Brushes.Black,sMerkBaar,System.Drawing.StringFormat.GenericDefault);
+										e.Graphics.DrawString(columns[iTeller],font,Brushes.Black,sMerkBaar,sfDruk);
 									}
 									if (sMeet.Height > fHMax)
 									{
@@ -3091,7 +3095,7 @@ namespace giro
 							}
 							fTop += fHMax;
 						}
-						dataGrid1.CurrentRowIndex += 1;
+						dataGrid1.CurrentRowIndex = ++iRij;
 						DataSet1.BetalingenRow r = (DataSet1.BetalingenRow)((DataRowView)dgCMbet.Current).Row;
 						fHMax = 0;
 						fKol = e.MarginBounds.Left;
@@ -3127,11 +3131,11 @@ namespace giro
 									sMerkBaar.X = fKol;
 									fKol += columnXWidth[iTeller];
 									sMerkBaar.Y = fTop;
-									sMerkBaar.Width = sMeet.Width;
+									sMerkBaar.Width = columnXWidth[iTeller];
 									sMerkBaar.Height = sMeet.Height;
 									if (iRijTeller == this.PrintBlz)
 									{
-										e.Graphics.DrawString(tt,font,Brushes.Black,sMerkBaar,System.Drawing.StringFormat.GenericDefault);
+										e.Graphics.DrawString(tt,font,Brushes.Black,sMerkBaar,sfDruk);
 									}
 									if (sMeet.Height > fHMax)
 									{
