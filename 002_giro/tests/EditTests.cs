@@ -61,11 +61,13 @@ namespace giro.Tests
 			using (Form1 f = DrieBetalingen())
 			{
 				Giro.Menu(f, 1, 1).PerformClick();
-				DataRowView v = (DataRowView)((DataView)f.dgCMbet.List).AddNew();
+				// As the grid adds a row: a day's new Volgnr counts as earlier than the day's others.
+				f.dgCMbet.AddNew();
+				DataRowView v = (DataRowView)f.dgCMbet.Current;
 				v["Rekening"] = 1234567;
 				v["Datum"] = new DateTime(2024, 1, 3);
 				v["Bedrag"] = 5m;
-				v.EndEdit();
+				f.dgCMbet.EndCurrentEdit();
 				Giro.Idle();
 
 				v = (DataRowView)((DataView)f.dgCMbet.List).AddNew();
@@ -81,6 +83,8 @@ namespace giro.Tests
 			DataTable t = Giro.Query("SELECT Volgnr, Saldo FROM Betalingen WHERE Datum = '2024-01-03 00:00:00' ORDER BY Volgnr");
 			Assert.Equal(2, t.Rows.Count);
 			Assert.Equal((byte)2, t.Rows[1]["Volgnr"]);
+			Assert.Equal(85m, t.Rows[1]["Saldo"]);
+			Assert.Equal(65m, t.Rows[0]["Saldo"]);
 			Assert.Equal(4, Giro.Query("SELECT * FROM Betalingen").Rows.Count);
 		}
 

@@ -2750,15 +2750,9 @@ namespace giro
 							Saldo = r[0].Saldo;
 						}
 					}
-					if (AddedRow != null)
-					{
-						// A freshly added row is not yet selected by the forward query's current
-						// state, so its balance is applied here first.
-						Saldo += (AddedRow.AfBij?AddedRow.Bedrag:-AddedRow.Bedrag);
-						AddedRow.Saldo = Saldo;
-					}
 					// Forward pass: every later row, plus earlier-volgnr rows of the same day,
-					// gets preceding balance plus or minus Bedrag.
+					// gets preceding balance plus or minus Bedrag. An added row is already in the
+					// table, so this pass counts its Bedrag too.
 					r = (DataSet1.BetalingenRow[])(dataSet11.Betalingen.Select("Rekening = "+rekening.ToString()+" AND (Datum > '"+sdatum+"' "+" OR (Datum = '"+sdatum+"' AND Volgnr <= '"+volgnr+"'))","Datum, Volgnr DESC"));
 					foreach (DataSet1.BetalingenRow dbr in r)
 					{
