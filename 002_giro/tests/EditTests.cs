@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Printing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,10 +35,24 @@ namespace giro.Tests
 				f.dgCMbet.Position = 1;
 				f.dataGrid1[1, 4] = 30m;
 				f.dgCMbet.EndCurrentEdit();
+				f.dataGrid1.CurrentRowIndex = 2;
+				f.dataGrid1[2, 6] = 200m;
+				// Enter on the last row moves the grid to its new-entry row; the row stays empty.
+				f.dataGrid1.CurrentRowIndex = 3;
+				Giro.Menu(f, 1, 1).PerformClick();
+				f.dataGrid1.CurrentRowIndex = 1;
 				Giro.Idle();
+				Assert.Equal(3, f.dgCMbet.Count);
+
+				PrintDocument doc = (PrintDocument)Giro.Call(f, "PrintDoc");
+				int laatsteRij = -1;
+				doc.PrintPage += delegate { laatsteRij = f.dataGrid1.CurrentRowIndex; };
+				Giro.Answering(DialogResult.OK, () => Giro.Menu(f, 0, 3).PerformClick());
+				Assert.Equal(2, laatsteRij);
 			}
-			Assert.Equal(70m, Saldo("2024-01-02"));
-			Assert.Equal(50m, Saldo("2024-01-03"));
+			Assert.Equal(200m, Saldo("2024-01-01"));
+			Assert.Equal(170m, Saldo("2024-01-02"));
+			Assert.Equal(150m, Saldo("2024-01-03"));
 		}
 
 		[Fact]

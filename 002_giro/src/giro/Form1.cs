@@ -1696,6 +1696,12 @@ namespace giro
 				{
 					dataGrid1_Leave(null, null);
 				}
+				// Moving off the new-entry row lets the grid drop that row when nothing was
+				// typed in it, as it does when the user leaves it.
+				if (dgCMbet.Count > 1 && ((DataRowView)dgCMbet.Current).IsNew)
+				{
+					dataGrid1.CurrentRowIndex = dgCMbet.Count - 2;
+				}
 			}
 			dataGrid1ReadOnly = Value;
 			dataGrid1.ReadOnly = dataGrid1ReadOnly;
