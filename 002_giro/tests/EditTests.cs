@@ -153,20 +153,56 @@ namespace giro.Tests
 			Assert.Equal(0, Giro.Query("SELECT * FROM Rubriek WHERE rubriek = 'Oud'").Rows.Count);
 		}
 
+		/// <summary>
+		/// Clicks the row header of a category, as the grid does it, and posts Delete to the grid
+		/// as the X server delivers a key: to the message loop.
+		/// </summary>
+		static void Delete(Form1 f, string rubriek)
+		{
+			Rectangle cel = f.dataGrid1.GetCellBounds(((DataView)f.dgCMrub.List).Find(rubriek), 0);
+			Giro.Call(f.dataGrid1, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cel.X - 5, cel.Y + 2, 0));
+			f.dataGrid1.Focus();
+			Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+			typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI")
+				.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new Type[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+				.Invoke(null, new object[] { f.dataGrid1.Handle, Enum.ToObject(msg, 0x100), (IntPtr)(int)Keys.Delete, IntPtr.Zero });
+		}
+
 		[Fact]
 		public void ARubriekStillInUseCannotBeDeleted()
 		{
-			using (Form1 f = DrieBetalingen())
+			Form1 f = DrieBetalingen();
+			int stap = 0;
+			Timer stappen = new Timer();
+			stappen.Interval = 200;
+			stappen.Tick += delegate
 			{
-				Giro.Menu(f, 1, 0).PerformClick();
-				DataView rubrieken = (DataView)f.dgCMrub.List;
-				f.dgCMrub.Position = rubrieken.Find("Loon");
-				Exception e = Assert.ThrowsAny<Exception>(() => rubrieken.Delete(f.dgCMrub.Position));
-				Assert.Equal("Deze rubriek wordt nog gebruikt, en kan daarom niet verwijderd worden.", e.Message);
-				f.dgCMrub.Position = rubrieken.Find("Oud");
-				rubrieken.Delete(f.dgCMrub.Position);
-				Giro.Menu(f, 1, 0).PerformClick();
-			}
+				// A step waits while a message box is shown.
+				if (!f.Enabled)
+					return;
+				switch (stap++)
+				{
+					case 0:
+						Giro.Menu(f, 1, 0).PerformClick();
+						Delete(f, "Loon");
+						break;
+					case 1:
+						Delete(f, "Oud");
+						break;
+					default:
+						stappen.Stop();
+						Giro.Menu(f, 1, 0).PerformClick();
+						f.Close();
+						break;
+				}
+			};
+			var meldingen = Giro.Answering(DialogResult.OK, () =>
+			{
+				stappen.Start();
+				Application.Run(f);
+			});
+			stappen.Dispose();
+			Assert.Equal(new string[] { "Deze rubriek wordt nog gebruikt, en kan daarom niet verwijderd worden." }, meldingen.ToArray());
 			Assert.Equal(1, Giro.Query("SELECT * FROM Rubriek WHERE rubriek = 'Loon'").Rows.Count);
 			Assert.Equal(0, Giro.Query("SELECT * FROM Rubriek WHERE rubriek = 'Oud'").Rows.Count);
 		}

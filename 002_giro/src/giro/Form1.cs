@@ -25,6 +25,7 @@ namespace giro
 		private int MededelingenStyleWidthNeg = 0;
 		private bool Betalingen_RowChangedDoen = true;
 		private bool UpdateSaldoBezig = false;
+		private bool DeleteRubriekBezig = false;
 		private bool BijwerkenBetalingenNodig = false;
 		private bool FillRekComboboxNodig = false;
 		private string ImportFileName = "";
@@ -2291,6 +2292,35 @@ namespace giro
 						break;
 				}
 			}
+		}
+
+		/// <summary>
+		/// Mono's DataGrid deletes the selected rows for the Delete key while the message loop
+		/// pre-processes the key, where nothing catches the refusal of Rubriek_RowChanging, so it
+		/// would end giro. In Beheer rubrieken the grid's key handling is therefore run from here,
+		/// and a refusal is shown as a message.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData == Keys.Delete && miRubrieken.Checked && !DeleteRubriekBezig && dataGrid1.ContainsFocus)
+			{
+				// The grid first asks this form again; the flag passes that call on.
+				DeleteRubriekBezig = true;
+				try
+				{
+					return dataGrid1.PreProcessMessage(ref msg);
+				}
+				catch (Exception e)
+				{
+					MessageBox.Show(this,e.Message,Application.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					return true;
+				}
+				finally
+				{
+					DeleteRubriekBezig = false;
+				}
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
 		}
 
 		private void miDelRij_Click(object sender, System.EventArgs e)
