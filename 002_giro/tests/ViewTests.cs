@@ -135,20 +135,33 @@ namespace giro.Tests
 		{
 			using (Form1 f = TweeRekeningen())
 			{
+				bool openNaWeigering = false;
+				// The second click comes from a timer, after the dialog's message loop has seen
+				// the first one.
+				Timer klik = new Timer();
+				klik.Interval = 200;
 				var meldingen = Giro.Answering(dlg =>
 				{
 					if (dlg is Selectie)
 					{
 						Giro.Find<TextBox>(dlg, "tbBedragVan").Text = "abc";
 						Giro.Find<Button>(dlg, "btOK").PerformClick();
-						Application.DoEvents();
-						Giro.Find<TextBox>(dlg, "tbBedragVan").Text = "0,00";
-						Giro.Find<TextBox>(dlg, "tbNaam").Text = "heijn";
-						Giro.Find<Button>(dlg, "btOK").PerformClick();
+						klik.Tick += delegate
+						{
+							klik.Stop();
+							openNaWeigering = dlg.Visible;
+							Giro.Find<TextBox>(dlg, "tbBedragVan").Text = "0,00";
+							Giro.Find<TextBox>(dlg, "tbNaam").Text = "heijn";
+							Giro.Find<Button>(dlg, "btOK").PerformClick();
+						};
+						klik.Start();
 					}
 					else
 						dlg.DialogResult = DialogResult.OK;
 				}, () => Giro.Menu(f, 2, 1, 0).PerformClick());
+				klik.Dispose();
+				Assert.True(openNaWeigering);
+				Assert.Equal(2, meldingen.Count);
 				Assert.Equal("'Bedrag vanaf' moet juist worden ingevuld.", meldingen[1]);
 				Assert.Equal(1, f.dgCMbet.Count);
 				Assert.Equal("Albert Heijn", Naam(f));

@@ -35,7 +35,6 @@ namespace giro {
 		private System.Windows.Forms.Button btOK;
 
 		System.IFormatProvider frmEN = new System.Globalization.CultureInfo("en-US");
-		private bool NietSluiten = false;
 	    private Form1 f1;
 	    public string Rekening = "";
 	    private string Codes = "";
@@ -337,7 +336,6 @@ namespace giro {
             // 
             // btOK
             // 
-            this.btOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btOK.Location = new System.Drawing.Point(232, 232);
             this.btOK.Name = "btOK";
             this.btOK.Size = new System.Drawing.Size(84, 24);
@@ -416,7 +414,6 @@ namespace giro {
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.Text = "Selectie";
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.Selectie_Closing);
             this.Load += new System.EventHandler(this.Selectie_Load);
             this.ResumeLayout(false);
 
@@ -425,13 +422,12 @@ namespace giro {
 
 		/// <summary>
 		/// Validate the input fields.
-		/// Cancel form-close if not OK.
+		/// Close the form only if OK.
 		/// </summary>
 		private void btOK_Click(object sender, System.EventArgs e) {
-			// Set before checking so that Selectie_Closing cancels the close that btOK's
-			// DialogResult.OK would otherwise cause. Only the success branch clears it, so every
-			// early return and every error message keeps the dialog open.
-			NietSluiten = true;
+			// btOK has no DialogResult of its own: under Mono a button's DialogResult closes the
+			// form before its Click runs. Only the success branch sets it, so every early return
+			// and every error message keeps the dialog open.
 			if (tbDatumVan.Text == "" && tbDatumTem.Text != "") {
 				MessageBox.Show(
                     this, "'Datum vanaf' moet ingevuld worden, als 'datum t/m' is ingevuld.", 
@@ -512,20 +508,8 @@ namespace giro {
 					Rubriek = "";
 					if (cbRubriek.SelectedIndex != -1) Rubriek = (string)cbRubriek.SelectedItem;
 					Mededelingen = tbMededelingen.Text;
-					NietSluiten = false;
+					DialogResult = DialogResult.OK;
 				}
-			}
-		}
-
-		/// <summary>
-		/// Cancels the form-close when the input was not valid.
-		/// </summary>
-		private void Selectie_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
-			// Reset the flag so that one failed OK blocks only one close. A later Cancel or a
-			// valid OK can still close the dialog.
-			if (NietSluiten) {
-				NietSluiten = false;
-				e.Cancel = true;
 			}
 		}
 
