@@ -196,7 +196,7 @@ namespace DataGridComboBoxColumn
 
         private void comboBox_Leave(object sender, System.EventArgs e)
         {
-            string selectedValue;
+            object selectedValue;
             if (StaticArray)
             {
                 if (Boolean)
@@ -218,9 +218,9 @@ namespace DataGridComboBoxColumn
                 else
                 {
                     DataRowView row = (DataRowView)comboBox.SelectedItem;
-                    // Stores the display member's text, not the value member; the cast needs that
-                    // column to hold strings.
-                    selectedValue = (string)row.Row[comboBox.DisplayMember];
+                    // Stores the value member, which GetColumnValueAtRow turns back into the
+                    // display member's text.
+                    selectedValue = row.Row[comboBox.ValueMember];
                 }
             }
             try

@@ -100,6 +100,15 @@ namespace DataGridComboBoxColumn.Tests
 			kleur.ComboBox.SelectedIndex = kleur.ComboBox.FindStringExact("Rood");
 			Verlaat(kleur);
 			Assert.Equal("Rood", regels.Rows[2]["Kleur"]);
+
+			// With a key as the value member the key is written, and the cell shows its name.
+			kleur.ComboBox.ValueMember = "Code";
+			regels.Rows[0]["Kleur"] = "R";
+			grid.CurrentCell = new DataGridCell(0, 2);
+			kleur.ComboBox.SelectedIndex = kleur.ComboBox.FindStringExact("Blauw");
+			Verlaat(kleur);
+			Assert.Equal("B", regels.Rows[0]["Kleur"]);
+			Assert.Equal("Blauw", grid[0, 2]);
 		}
 	}
 }
