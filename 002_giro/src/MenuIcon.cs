@@ -36,12 +36,14 @@ public class MenuIcon
 		if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 		{
 			e.DrawFocusRectangle();
-			e.Graphics.FillRectangle(new SolidBrush(e.BackColor),
+			SolidBrush BrushBack = new SolidBrush(e.BackColor);
+			e.Graphics.FillRectangle(BrushBack,
 				e.Bounds.Left,
 				e.Bounds.Top,
 				e.Bounds.Width,
 				e.Bounds.Height
 				);
+			BrushBack.Dispose();
 		}
 		else
 		{
@@ -54,12 +56,14 @@ public class MenuIcon
 		}
 		if ((e.State & DrawItemState.Checked) == DrawItemState.Checked)
 		{
-			e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(8,33,107)),
+			SolidBrush BrushCheck = new SolidBrush(Color.FromArgb(8,33,107));
+			e.Graphics.FillRectangle(BrushCheck,
 				e.Bounds.Left,
 				e.Bounds.Top,
 				e.Bounds.Height,
 				e.Bounds.Height
 				);
+			BrushCheck.Dispose();
 			e.Graphics.FillRectangle(SystemBrushes.Control,
 				e.Bounds.Left+2,
 				e.Bounds.Top+2,
@@ -74,9 +78,11 @@ public class MenuIcon
 			{
 				Bitmap bm = ic.ToBitmap();
 				ControlPaint.DrawImageDisabled(e.Graphics,bm,e.Bounds.X+1,e.Bounds.Y+1,e.BackColor);
+				bm.Dispose();
 			}
 			else
 				e.Graphics.DrawIcon(ic,e.Bounds.X+1,e.Bounds.Y+1);
+			ic.Dispose();
 		}
 
 		SolidBrush BrushText = (SolidBrush)(disabled ? SystemBrushes.ControlDark : new SolidBrush(e.ForeColor));
@@ -99,6 +105,7 @@ public class MenuIcon
 			int iw = (int)w;
 			r2.Width = iw +2;
 			e.Graphics.DrawString(next,UnderlineFont,BrushText,r2);
+			UnderlineFont.Dispose();
 			r.X+=w;
 			next = ar[1].Substring(1);
 			e.Graphics.DrawString(next,font,BrushText,r);
@@ -116,6 +123,9 @@ public class MenuIcon
 			r.X = r.Width-sz.Width;
 			e.Graphics.DrawString(MaakShortCutTekst(sender),font,BrushText,r);
 		}
+		// A system brush is shared and is not disposed.
+		if (!disabled)
+			BrushText.Dispose();
 	}
 
 	private float MeasureString(string s, Graphics g)

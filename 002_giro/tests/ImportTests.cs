@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
@@ -35,6 +36,24 @@ namespace giro.Tests
 					"\"20240105\",\"Albert Heijn\",\"1234567\",\"\",\"BA\",\"Af\",\"12,50\",\"Betaalautomaat\",\"Pinbetaling\"",
 					"\"05-01-2024\",\"Werkgever\",\"1234567\",\"7654321\",\"OV\",\"Bij\",\"100,00\",\"Overschrijving\",\"Salaris\""));
 				Assert.Equal(2, f.dgCMbet.Count);
+
+				// A line that fails is reported once while giro runs as Main starts it, with the
+				// idle handler that imports going on behind the message.
+				EventHandler idle = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), typeof(Form1).GetMethod("Application_Idle", BindingFlags.NonPublic | BindingFlags.Static));
+				Timer sluit = new Timer();
+				sluit.Interval = 500;
+				sluit.Tick += delegate { if (f.Enabled) { sluit.Stop(); f.Close(); } };
+				f.Import(Giro.TextFile(Kop, "\"06-01-2024\",\"Fout\",\"1234567\",\"\",\"BA\",\"Af\",\"twaalf\",\"Betaalautomaat\",\"\""));
+				Application.Idle += idle;
+				try
+				{
+					Assert.Single(Giro.Answering(DialogResult.OK, () => { sluit.Start(); Application.Run(f); }));
+				}
+				finally
+				{
+					Application.Idle -= idle;
+					sluit.Dispose();
+				}
 			}
 			DataTable t = Giro.Query("SELECT Naam, Volgnr, Bedrag, AfBij, Tegenrekening, Mededelingen FROM Betalingen ORDER BY Volgnr");
 			Assert.Equal(2, t.Rows.Count);
@@ -108,7 +127,7 @@ namespace giro.Tests
 			Giro.NewDb();
 			using (Form1 f = Giro.Start())
 			{
-				Action<bool> login = opslaan => Giro.Answering(dlg =>
+				Func<bool, List<string>> login = opslaan => Giro.Answering(dlg =>
 				{
 					if (dlg is ImporteerOnline)
 					{
@@ -141,6 +160,20 @@ namespace giro.Tests
 				key = Registry.CurrentUser.OpenSubKey("software\\girotelling");
 				Assert.Null(key.GetValue("user"));
 				Assert.Null(key.GetValue("pw"));
+
+				// An empty download folder of the browser is set to C:\; a folder that cannot be
+				// read, as C:\ under Mono, stops the run with a message.
+				RegistryKey ie = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Internet Explorer");
+				ie.SetValue("Download Directory", "");
+				try
+				{
+					Assert.Contains("De downloadmap C:\\ is niet te lezen", string.Join("|", login(false)));
+					Assert.Equal("C:\\", Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Internet Explorer").GetValue("Download Directory"));
+				}
+				finally
+				{
+					Registry.CurrentUser.DeleteSubKeyTree("Software\\Microsoft\\Internet Explorer");
+				}
 			}
 		}
 	}

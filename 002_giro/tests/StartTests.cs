@@ -21,6 +21,18 @@ namespace giro.Tests
 				Assert.Equal(222, f.NaamStyle.Width);
 				Assert.Equal(900, f.Width);
 			}
+
+			// A database beside the program moves into the data folder, also without a giro.cfg
+			// beside it; the data folder's giro.cfg stays.
+			string naast = Path.Combine(Environment.CurrentDirectory, "giro.mdb");
+			File.Move(Giro.Db, naast);
+			File.Delete(Path.Combine(Environment.CurrentDirectory, "giro.cfg"));
+			using (Form1 f = Giro.Start())
+			{
+				Assert.Equal(2, f.dgCMbet.Count);
+				Assert.False(File.Exists(naast));
+				Assert.Equal(222, f.NaamStyle.Width);
+			}
 		}
 
 		[Fact]

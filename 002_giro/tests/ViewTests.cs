@@ -336,6 +336,18 @@ namespace giro.Tests
 				Assert.Equal("Shell", Naam(f));
 				f.cbRek.SelectedItem = Form1.ALLE;
 				Assert.Equal(4, f.dgCMbet.Count);
+
+				// With one account chosen, every selection holds for that account alone.
+				f.cbRek.SelectedItem = "2222222";
+				string[] namen = { "Shell", "Werkgever" };
+				for (int i = 0; i < namen.Length; i++)
+					Giro.Answering(dlg =>
+					{
+						Giro.Find<TextBox>(dlg, "tbNaam").Text = namen[i];
+						Giro.Find<Button>(dlg, "btOK").PerformClick();
+					}, () => Giro.Menu(f, 2, 1, i).PerformClick());
+				Assert.Equal(1, f.dgCMbet.Count);
+				Assert.Equal("Shell", Naam(f));
 			}
 		}
 
@@ -450,6 +462,12 @@ namespace giro.Tests
 				f.RubriekStyle.ComboBox.SelectedIndex = f.RubriekStyle.ComboBox.FindStringExact("Boodschappen");
 				f.dataGrid1.CurrentCell = new DataGridCell(2, 8);
 				Assert.Equal("Boodschappen", ((DataRowView)f.dgCMbet.List[3])["Rubriek"]);
+
+				// A click on another cell first takes the focus off the combo, then commits.
+				f.RubriekStyle.ComboBox.SelectedIndex = f.RubriekStyle.ComboBox.FindStringExact("Loon");
+				Giro.Call(f.RubriekStyle.ComboBox, "OnLeave", EventArgs.Empty);
+				f.dataGrid1.CurrentCell = new DataGridCell(1, 8);
+				Assert.Equal("Loon", ((DataRowView)f.dgCMbet.List[2])["Rubriek"]);
 			}
 		}
 	}

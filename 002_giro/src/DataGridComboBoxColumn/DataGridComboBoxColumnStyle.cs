@@ -25,7 +25,7 @@ namespace DataGridComboBoxColumn
 		private bool Boolean = false;
 		private bool StaticArray = false;
 		/// <summary>
-		/// This holds the row the combo is shown on, or -1 while it is hidden.
+		/// This holds the row the combo edits until the grid commits it, or -1 when none.
 		/// </summary>
 		private int comboAtRow = -1;
 
@@ -182,7 +182,7 @@ namespace DataGridComboBoxColumn
 			// and base.Commit still runs.
 			if (rowNum == comboAtRow)
 			{
-				string Value;
+				object Value;
 				if (StaticArray) 
 					if (Boolean)
 					{
@@ -201,8 +201,9 @@ namespace DataGridComboBoxColumn
 					else
 					{
 						DataRowView view = ((DataRowView)comboBox.SelectedItem);
-						// Bound mode writes the DisplayMember text, not the ValueMember.
-						Value = (string)view.Row[comboBox.DisplayMember];
+						// Bound mode writes the ValueMember, which GetColumnValueAtRow shows as
+						// the DisplayMember.
+						Value = view.Row[comboBox.ValueMember];
 					}
 				}
 				// A rejected value is swallowed, so the commit still continues.
@@ -222,12 +223,12 @@ namespace DataGridComboBoxColumn
 		#endregion
 
 		/// <summary>
-		/// Leaving the combo hides it without writing anything back.
+		/// Leaving the combo hides it without writing anything back. The row stays, because the
+		/// grid calls Commit only after the combo has lost the focus to it.
 		/// </summary>
 		private void ComboBox_Leave(object sender, EventArgs e)
 		{
 			comboBox.Hide();
-			comboAtRow = -1;
 		}
 	}
 }

@@ -183,7 +183,9 @@ namespace giro
 				if(System.IO.File.Exists(fName) && !System.IO.File.Exists(WinfName))
 				{
 					System.IO.File.Move(fName,WinfName);
-					System.IO.File.Move(curdir+"\\giro.cfg",Winaam+"\\giro.cfg");
+					// The cfg goes along when there is one and the target has none yet.
+					if (System.IO.File.Exists(curdir+"\\giro.cfg") && !System.IO.File.Exists(Winaam+"\\giro.cfg"))
+						System.IO.File.Move(curdir+"\\giro.cfg",Winaam+"\\giro.cfg");
 				}
 				curdir = Winaam;
 			}
@@ -1401,7 +1403,8 @@ namespace giro
 			System.Data.DataSet ds = new System.Data.DataSet("giro");
 			try
 			{
-				ds.ReadXml(curdir+"\\giro.cfg");
+				if (System.IO.File.Exists(curdir+"\\giro.cfg"))
+					ds.ReadXml(curdir+"\\giro.cfg");
 				System.Data.DataTable cf = null;
 				if (!ds.Tables.Contains(cfg)) 
 				{
@@ -1630,7 +1633,7 @@ namespace giro
 			if (s != "")
 			{
 				if (AND)
-					filter += " AND ";
+					filter += " AND (";
 				AND = false;
 				if (!nwfilt)
 					filter += " OR ";
@@ -1641,7 +1644,7 @@ namespace giro
 			if (s != "")
 			{
 				if (AND)
-					filter += " AND ";
+					filter += " AND (";
 				AND = false;
 				if (!nwfilt)
 					filter += " OR ";
@@ -1652,13 +1655,17 @@ namespace giro
 			if (s != "")
 			{
 				if (AND)
-					filter += " AND ";
+					filter += " AND (";
 				AND = false;
 				if (!nwfilt)
 					filter += " OR ";
 				nwfilt = false;
 				filter += "("+s+")"; 
 			}
+			// The account holds for every selection: the parenthesis opened after it closes
+			// behind the last selection.
+			if (!nwfilt && filter.StartsWith("Rekening"))
+				filter += ")";
 			((DataView)dgCMbet.List).RowFilter = filter;
 		}
 
@@ -1946,7 +1953,7 @@ namespace giro
 								// headed layout (tru). In that layout the header line itself is
 								// skipped and the field positions differ from the headerless
 								// layout.
-								if (eerste && line.Substring(0,7) == "\"Datum\"")
+								if (eerste && line.StartsWith("\"Datum\""))
 								{
 									tru = true;
 								}
@@ -1959,7 +1966,7 @@ namespace giro
 									combiline = "";
 									while (true)
 									{
-										if (line.Substring(0,1) == "\"")
+										if (line.StartsWith("\""))
 										{
 											i = line.Substring(1).IndexOf('\"');
 											if (i>=0) 
@@ -2172,6 +2179,9 @@ namespace giro
 					} 
 					catch (System.Exception e) 
 					{
+						// Cleared before the message, so the idle handler does not start this
+						// import again while the message waits.
+						this.ImportFileName = "";
 						MessageBox.Show(this,"Regel:"+regnr+"  Error:"+e.Message, Application.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 					}
 					finally
@@ -2229,6 +2239,9 @@ namespace giro
 
 		private void miSmallIcon_Click(object sender, System.EventArgs e)
 		{
+			// The grid moves only when the size changes.
+			if (toolBar1.ImageList == imageList16x16)
+				return;
 			toolBar1.ImageList = imageList16x16;
 			this.miBigIcon.Checked		= false;
 			this.miSmallIcon.Checked	= true;
@@ -2240,6 +2253,8 @@ namespace giro
 
 		private void miBigIcon_Click(object sender, System.EventArgs e)
 		{
+			if (toolBar1.ImageList == imageList32x32)
+				return;
 			toolBar1.ImageList = imageList32x32;
 			this.miBigIcon.Checked		= true;
 			this.miSmallIcon.Checked	= false;
@@ -2708,6 +2723,7 @@ namespace giro
 					SizeF ttsf;
 					Graphics hGraphics   = Graphics.FromHwnd(this.Handle);
 					ttsf = hGraphics.MeasureString(tt,dataGrid1.Font);
+					hGraphics.Dispose();
 			
 					// The tooltip is only shown when the cell's text is wider than the cell.
 					if (tt != "" && ttrect.Width < ttsf.Width) 

@@ -329,7 +329,7 @@ namespace giro {
 			try {
 				SavDownloadSluiten = "";
 				rksub = Registry.CurrentUser;
-				rksub = rksub.OpenSubKey("Software\\Microsoft\\Internet Explorer", false);
+				rksub = rksub.OpenSubKey("Software\\Microsoft\\Internet Explorer", true);
 				DownloadPad = (string)rksub.GetValue("Download Directory");
 				// An empty download directory is set to C:\ in the browser's settings, because the
 				// CSV files are looked for in DownloadPad afterwards.
@@ -348,7 +348,15 @@ namespace giro {
 			now = DateTime.Now.Subtract(tenminutes);
 
 			var aDi = new DirectoryInfo(DownloadPad);
-			var allCSV = aDi.GetFiles("*.csv");
+			FileInfo[] allCSV;
+			// A download folder that cannot be read stops the run with a message.
+			try {
+				allCSV = aDi.GetFiles("*.csv");
+			}
+			catch (Exception er) {
+				MessageBox.Show(this, "De downloadmap "+DownloadPad+" is niet te lezen:\n"+er.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
 			// A recent CSV that the user refuses to delete stops the run, so a stale file is never
 			// imported as new.
 			foreach (FileInfo fBestand in allCSV) {
@@ -382,6 +390,8 @@ namespace giro {
 				runThread = new Thread(new ThreadStart(Run));
 				runThread.Start();
 
+				// A later click subscribes once more only after the earlier one is taken off.
+				axWB.DocumentComplete -= new AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEventHandler(axWB_DocumentComplete);
 				axWB.DocumentComplete += new AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEventHandler(axWB_DocumentComplete);
 				// Tells the polling thread to pump messages once the page reports complete.
 				m_bWaitComplete = true;
@@ -547,9 +557,16 @@ namespace giro {
 							// refused older leftovers in that window. Import(null) follows each
 							// file.
 							if (fBestand.LastWriteTime > now) {
-								form1.Import(fBestand.FullName);
-								form1.Import(null);
-								if (!cbLeaveCSV.Checked) fBestand.Delete();
+								// A file that fails is reported and kept; the others are still
+								// imported.
+								try {
+									form1.Import(fBestand.FullName);
+									form1.Import(null);
+									if (!cbLeaveCSV.Checked) fBestand.Delete();
+								}
+								catch (Exception er) {
+									MessageBox.Show(this, "Importeren van "+fBestand.FullName+" is mislukt:\n"+er.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+								}
 							}
 						}
 					}

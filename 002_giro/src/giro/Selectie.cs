@@ -532,9 +532,9 @@ namespace giro {
                 FirstItem = false;
                 // Without an end date, only transactions on the start date are selected.
                 if (DatumTem != "")
-                    Filter += "Datum >= '" + DatumVan + "' AND Datum <= '" + DatumTem + "'";
+                    Filter += "Datum >= '" + Quote(DatumVan) + "' AND Datum <= '" + Quote(DatumTem) + "'";
                 else 
-                    Filter += "Datum = '" + DatumVan + "'";
+                    Filter += "Datum = '" + Quote(DatumVan) + "'";
             }
 			if (Codes != "") {
 				// Codes may be separated by ';', ' ' or ','. At most 50 parts are made, and the

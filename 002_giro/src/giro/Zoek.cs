@@ -274,12 +274,13 @@ namespace giro
 			// Only the Zoeken button restarts from the first row (searching down) or the last row
 			// (searching up). Volgende zoeken continues from the current row.
 			bool opStart = (sender == this.btZoek && form1.dgCMbet.Count > 0);
+			int previousPosition = form1.dgCMbet.Position;
 			if (sender == this.btZoek)
 			{
 				form1.dataGrid1.CurrentRowIndex = (rbOmlaag.Checked)?0:(form1.dataSet11.Betalingen.Rows.Count -1);
 			}
 
-			int st, j, previousPosition;
+			int st, j;
 			string fmt, strVal;
 			IFormatProvider fp;
 			Type t;
@@ -288,7 +289,6 @@ namespace giro
 			{
 				st = 0;
 				j = -1;
-				previousPosition = form1.dgCMbet.Position;
 
 				// The row is advanced before it is tested, so a continued search never finds the
 				// current row again; a new search tests its first row too. Going down, the loop
