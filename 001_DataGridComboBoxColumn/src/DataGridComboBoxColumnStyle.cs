@@ -119,7 +119,7 @@ namespace DataGridComboBoxColumn
 
         protected override object GetColumnValueAtRow(CurrencyManager source, int rowNum)
         {
-            object test = base.GetColumnValueAtRow(source, rowNum);
+            object value = base.GetColumnValueAtRow(source, rowNum);
 
             // This is used if an array of values is used, instead of a DataView
             if (StaticArray)
@@ -128,10 +128,10 @@ namespace DataGridComboBoxColumn
                 if (Boolean)
                 {
                     // When adding a new row, a DB Null value can occur, so this checks
-                    if (test.GetType() == typeof(Boolean) && ComboBox.Items.Count == 2)
+                    if (value.GetType() == typeof(Boolean) && ComboBox.Items.Count == 2)
                     {
                         // A stored false shows Items[0] and true shows Items[1].
-                        if ((bool)test == false)
+                        if ((bool)value == false)
                         {
                             return ComboBox.Items[0];
                         }
@@ -142,7 +142,7 @@ namespace DataGridComboBoxColumn
                     }
                     else
                     {
-                        if (test.GetType() == typeof(System.DBNull) && ComboBox.Items.Count == 2)
+                        if (value.GetType() == typeof(System.DBNull) && ComboBox.Items.Count == 2)
                         {
                             // A new row's DBNull displays as the false option.
                             return ComboBox.Items[0];
@@ -155,14 +155,14 @@ namespace DataGridComboBoxColumn
                 }
                 else
                 {
-                    return test;
+                    return value;
                 }
             }
             else
             {
                 // if the cell isn't showing a combobox, don't do anything
                 if (comboAtRow != rowNum)
-                    return test;
+                    return value;
 
                 // if there are references to a data source in the combobox
                 if (comboBox.DataSource != null)
@@ -175,7 +175,7 @@ namespace DataGridComboBoxColumn
                     for (int i = 0; i < dv.Count; i++)
                     {
                         // if the value in the data source matches the value in the grid
-                        if (test.Equals(dv[i][comboBox.ValueMember]))
+                        if (value.Equals(dv[i][comboBox.ValueMember]))
                         {
                             // The display value from the data source is returned to the grid
                             return dv[i][comboBox.DisplayMember];
@@ -253,7 +253,7 @@ namespace DataGridComboBoxColumn
         {
             // Margins go on both sides horizontally but once vertically: text measuring 40x13
             // gives 44x14.
-            Size stringSize = Size.Ceiling(g.MeasureString(GetText(val), ((Control)this.DataGridTableStyle.DataGrid).Font));
+            Size stringSize = Size.Ceiling(g.MeasureString(GetText(val), this.DataGridTableStyle.DataGrid.Font));
             // add in the width of the cell margins
             stringSize.Width += _xMargin * 2;
 
