@@ -102,14 +102,12 @@ public class MenuIcon
 			Font UnderlineFont = new Font(font,FontStyle.Underline);
 			RectangleF r2 = r;
 			float w = MeasureString(next, e.Graphics);
-			int iw = (int)w;
-			r2.Width = iw +2;
+			r2.Width = (int)w +2;
 			e.Graphics.DrawString(next,UnderlineFont,BrushText,r2);
 			UnderlineFont.Dispose();
 			r.X+=w;
 			next = ar[1].Substring(1);
 			e.Graphics.DrawString(next,font,BrushText,r);
-			float w2 = MeasureString(next, e.Graphics);
 		}
 		else
 		{
@@ -154,11 +152,10 @@ public class MenuIcon
 
 	private string MaakShortCutTekst(object sender)
 	{
-		// A Shortcut value of 0 is Shortcut.None.
-		if ((int)(((MenuItem)sender).Shortcut)==0 || !((MenuItem)sender).ShowShortcut)
+		if (((MenuItem)sender).Shortcut == Shortcut.None || !((MenuItem)sender).ShowShortcut)
 			return "";
 		else
-			return " " + ((Shortcut)((MenuItem)sender).Shortcut).ToString().Replace("Alt","Alt+").Replace("Ctrl","Ctrl+").Replace("Shift","Shift+");
+			return " " + ((MenuItem)sender).Shortcut.ToString().Replace("Alt","Alt+").Replace("Ctrl","Ctrl+").Replace("Shift","Shift+");
 	}
 
 	private string MaakTekst(object sender)
