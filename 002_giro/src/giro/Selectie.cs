@@ -494,7 +494,7 @@ namespace giro {
 						f1.cbRek.SelectedItem = cbRekening.SelectedItem;
 					}
 					else {
-						f1.cbRek.SelectedItem = "Alle";
+						f1.cbRek.SelectedItem = Form1.ALLE;
 					}
 					DatumVan = tbDatumVan.Text;
 					DatumTem = tbDatumTem.Text;
@@ -661,7 +661,7 @@ namespace giro {
 			// The blank entry at index 0 means "all accounts". "Alle" is removed because the blank
 			// entry replaces it here.
 			cbRekening.Items.Insert(0, "");
-			cbRekening.Items.Remove("Alle");
+			cbRekening.Items.Remove(Form1.ALLE);
 			// If the main form has "Alle" selected, that item is no longer in this list, so
 			// nothing is selected.
 			cbRekening.SelectedItem = f1.cbRek.SelectedItem;
