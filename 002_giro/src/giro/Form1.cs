@@ -3073,7 +3073,6 @@ namespace giro
 			float fHMax;
 			System.Drawing.SizeF sMeet;
 			RectangleF sMerkBaar= new RectangleF(0,0,10,10);
-			int iSavRow = dataGrid1.CurrentRowIndex;
 			System.Drawing.Font font = new Font("arial",8);
 			// Under Mono a printer clips text in a rectangle of its measured size away entirely, so
 			// the text is not clipped.
@@ -3142,7 +3141,6 @@ namespace giro
 							fTop += fHMax;
 						}
 						dataGrid1.CurrentRowIndex = ++iRij;
-						DataSet1.BetalingenRow r = (DataSet1.BetalingenRow)((DataRowView)dgCMbet.Current).Row;
 						fHMax = 0;
 						fKol = e.MarginBounds.Left;
 						iTeller = 0;

@@ -306,7 +306,6 @@ namespace giro {
 		#endregion
 
 		private void btDownload_Click(object sender, System.EventArgs e) {
-			int iTot = 0;
 			string PW = "";
 			RegistryKey rksub = Registry.CurrentUser;
 			rksub = rksub.CreateSubKey("software\\girotelling");
@@ -509,7 +508,7 @@ namespace giro {
 						}
 						// Siblings of an option may be non-option nodes. In that case one node is
 						// skipped, which assumes at most one such node between options.
-						if (((object)item.nextSibling).GetType() == typeof(mshtml.HTMLOptionElementClass)) {
+						if (item.nextSibling.GetType() == typeof(mshtml.HTMLOptionElementClass)) {
 							item = (mshtml.HTMLOptionElementClass)item.nextSibling;
 						}
 						else {

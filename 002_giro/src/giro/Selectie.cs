@@ -526,7 +526,7 @@ namespace giro {
 		public string MaakFilter() {
 			bool FirstItem = true;
 			string Filter = "";
-            string[] codes = new string[50];
+            string[] codes;
             if (DatumVan != "") {
                 if (!FirstItem) Filter += " AND ";
                 FirstItem = false;

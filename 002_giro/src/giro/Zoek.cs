@@ -300,8 +300,6 @@ namespace giro
 						VlgRij();
 					opStart = false;
 
-					DataSet1.BetalingenRow dr = (DataSet1.BetalingenRow)((DataRowView)form1.dgCMbet.Current).Row;
-
 					for (int i=0; i < colNames.Length; i++)
 					{
 						// The AfBij column is never tested; the column after it is tested in its
