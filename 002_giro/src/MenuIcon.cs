@@ -5,15 +5,11 @@ using System;
 using System.Reflection;
 
 /// <summary>
-/// Summary description for MenuIcon.
+/// Owner-draws every MenuItem passed to Add, with an optional icon at the left, and can also
+/// assign those icons to toolbar buttons.
 /// </summary>
-/// 
 public class MenuIcon
 {
-	/// <summary>
-	/// Owner-draws every MenuItem passed to Add, with an optional icon at the left, and can also
-	/// assign those icons to toolbar buttons.
-	/// </summary>
 	private Font font = null;
 	private int iconsize = 0;
 	private Hashtable MiIcon = new Hashtable();
