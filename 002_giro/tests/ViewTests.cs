@@ -200,6 +200,28 @@ namespace giro.Tests
 				filter = s.MaakFilter();
 				Assert.Equal("Datum >= '2-1-2024' AND Datum <= '3-1-2024' AND Bedrag >= '10,00' AND Bedrag <= '25,00'", filter);
 				Assert.Equal(2, f.dataSet11.Betalingen.Select(filter).Length);
+
+				// Under a culture that groups thousands otherwise, the amounts are still written
+				// as the data set's locale reads them.
+				System.Globalization.CultureInfo cultuur = System.Threading.Thread.CurrentThread.CurrentCulture;
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+				try
+				{
+					Giro.Answering(dlg =>
+					{
+						Giro.Find<Button>(dlg, "btReset").PerformClick();
+						Giro.Find<TextBox>(dlg, "tbBedragVan").Text = "20,00";
+						Giro.Find<TextBox>(dlg, "tbBedragTem").Text = "1000,00";
+						Giro.Find<Button>(dlg, "btOK").PerformClick();
+					}, () => s.ShowDialog(f));
+					filter = s.MaakFilter();
+				}
+				finally
+				{
+					System.Threading.Thread.CurrentThread.CurrentCulture = cultuur;
+				}
+				Assert.Equal("Bedrag >= '20,00' AND Bedrag <= '1.000,00'", filter);
+				Assert.Equal(3, f.dataSet11.Betalingen.Select(filter).Length);
 			}
 		}
 

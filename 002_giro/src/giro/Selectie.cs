@@ -564,14 +564,14 @@ namespace giro {
 			}
 			// A zero amount counts as "not set". With only BedragVan set, the filter is an exact
 			// match, for example Bedrag = '12,50'. With BedragTem set, it is an inclusive range.
-			// Both are written in the current culture, as the data set's nl-NL locale reads them.
+			// Both are written with the data set's nl-NL locale, which reads them.
 			if (BedragVan != 0 || BedragTem != 0) {
 				if (!FirstItem) Filter += " AND ";
 				FirstItem = false;
                 if (BedragTem != 0)
-                    Filter += "Bedrag >= '" + BedragVan.ToString("N2") + "' AND Bedrag <= '" + BedragTem.ToString("N2") + "'";
+                    Filter += "Bedrag >= '" + BedragVan.ToString("N2", f1.dataSet11.Locale) + "' AND Bedrag <= '" + BedragTem.ToString("N2", f1.dataSet11.Locale) + "'";
                 else
-                    Filter += "Bedrag = '" + BedragVan.ToString("N2") + "'";
+                    Filter += "Bedrag = '" + BedragVan.ToString("N2", f1.dataSet11.Locale) + "'";
 			}
 			if (AfBij != "") {
 				if (!FirstItem) Filter += " AND ";
