@@ -91,9 +91,24 @@ namespace giro.Tests
 			using (Form1 f = TweeRekeningen())
 			{
 				int[] paginas = TelPaginas(f);
+				// A preview first: the print after it still goes to the printer.
+				Giro.Answering(dlg =>
+				{
+					for (int i = 0; i < 20 && paginas[0] == 0; i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(100);
+					}
+					dlg.Close();
+				}, () => Giro.Menu(f, 0, 2).PerformClick());
+				Assert.Equal(1, paginas[0]);
+				PrintDocument doc = (PrintDocument)Giro.Call(f, "PrintDoc");
+				bool naarPrinter = false;
+				doc.BeginPrint += delegate { naarPrinter = !doc.PrintController.IsPreview; };
 				var dialogen = Giro.Answering(DialogResult.OK, () => Giro.Menu(f, 0, 3).PerformClick());
 				Assert.Single(dialogen);
-				Assert.Equal(1, paginas[0]);
+				Assert.Equal(2, paginas[0]);
+				Assert.True(naarPrinter);
 			}
 		}
 

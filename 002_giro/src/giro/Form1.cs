@@ -3045,7 +3045,11 @@ namespace giro
 			PrintPreviewDialog1.Icon = this.Icon;	
 			PrintPreviewDialog1.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			PrintPreviewDialog1.Document = PrintDoc();
+			// Mono's preview leaves its own print controller on the document, so a later
+			// Afdrukken would print into a preview again; the document gets its own back.
+			PrintController controller = PrintPreviewDialog1.Document.PrintController;
 			PrintPreviewDialog1.ShowDialog();
+			PrintPreviewDialog1.Document.PrintController = controller;
 			dgCMbet.Position = pos;
 		}
 
