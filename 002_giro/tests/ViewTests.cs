@@ -35,6 +35,21 @@ namespace giro.Tests
 			return paginas;
 		}
 
+		/// <summary>Opens Afdrukvoorbeeld and closes it once it has rendered a page.</summary>
+		static void Voorbeeld(Form1 f, int[] paginas)
+		{
+			Giro.Answering(dlg =>
+			{
+				Assert.IsType<PrintPreviewDialog>(dlg);
+				for (int i = 0; i < 20 && paginas[0] == 0; i++)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(100);
+				}
+				dlg.Close();
+			}, () => Giro.Menu(f, 0, 2).PerformClick());
+		}
+
 		[Fact]
 		public void AfdrukvoorbeeldShowsAllPagesThatTheRowsNeed()
 		{
@@ -45,16 +60,7 @@ namespace giro.Tests
 			using (Form1 f = Giro.Start())
 			{
 				int[] paginas = TelPaginas(f);
-				Giro.Answering(dlg =>
-				{
-					Assert.IsType<PrintPreviewDialog>(dlg);
-					for (int i = 0; i < 20 && paginas[0] == 0; i++)
-					{
-						Application.DoEvents();
-						System.Threading.Thread.Sleep(100);
-					}
-					dlg.Close();
-				}, () => Giro.Menu(f, 0, 2).PerformClick());
+				Voorbeeld(f, paginas);
 				Assert.True(paginas[0] >= 3, paginas[0] + " pagina's");
 			}
 		}
@@ -92,15 +98,7 @@ namespace giro.Tests
 			{
 				int[] paginas = TelPaginas(f);
 				// A preview first: the print after it still goes to the printer.
-				Giro.Answering(dlg =>
-				{
-					for (int i = 0; i < 20 && paginas[0] == 0; i++)
-					{
-						Application.DoEvents();
-						System.Threading.Thread.Sleep(100);
-					}
-					dlg.Close();
-				}, () => Giro.Menu(f, 0, 2).PerformClick());
+				Voorbeeld(f, paginas);
 				Assert.Equal(1, paginas[0]);
 				PrintDocument doc = (PrintDocument)Giro.Call(f, "PrintDoc");
 				bool naarPrinter = false;
