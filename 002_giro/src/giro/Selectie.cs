@@ -34,7 +34,6 @@ namespace giro {
 		private System.Windows.Forms.Button btAnnuleren;
 		private System.Windows.Forms.Button btOK;
 
-		System.IFormatProvider frmEN = new System.Globalization.CultureInfo("en-US");
 	    private Form1 f1;
 	    public string Rekening = "";
 	    private string Codes = "";
