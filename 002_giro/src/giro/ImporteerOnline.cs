@@ -701,7 +701,7 @@ namespace giro {
 							int j = FindWindowEx(idlg, 0, "Internet Explorer_Server", null);
 							if (j != 0) {
 								SendMessage(j, WM_KEYDOWN, 13, (System.IntPtr) 28);
-								SendMessage(j, WM_CHAR, 13, (System.IntPtr) 0);
+								SendMessage(j, WM_CHAR, 13, System.IntPtr.Zero);
 								SendMessage(j, WM_KEYUP, 13, (System.IntPtr) 28);
 							}
 						}
