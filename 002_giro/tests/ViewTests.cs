@@ -180,6 +180,18 @@ namespace giro.Tests
 				Assert.Equal("Albert Heijn", Naam(f));
 				Giro.Menu(f, 2, 1, 3).PerformClick();
 				Assert.Equal(4, f.dgCMbet.Count);
+
+				// After a selection that shows no rows, the grid shows the next one's rows and takes a click.
+				foreach (string naam in new string[] { "xyz", "Shell" })
+					Giro.Answering(dlg =>
+					{
+						Giro.Find<TextBox>(dlg, "tbNaam").Text = naam;
+						Giro.Find<Button>(dlg, "btOK").PerformClick();
+					}, () => Giro.Menu(f, 2, 1, 0).PerformClick());
+				Assert.Equal(1, f.dgCMbet.Count);
+				Rectangle cel = f.dataGrid1.GetCellBounds(0, 9);
+				Giro.Call(f.dataGrid1, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cel.X + 2, cel.Y + 2, 0));
+				Assert.Equal(new DataGridCell(0, 9), f.dataGrid1.CurrentCell);
 			}
 		}
 

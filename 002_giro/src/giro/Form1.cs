@@ -1666,7 +1666,15 @@ namespace giro
 			// behind the last selection.
 			if (!nwfilt && filter.StartsWith("Rekening"))
 				filter += ")";
+			// Mono's read-only DataGrid fails when its list goes from no rows to some, and then
+			// shows none and takes no clicks. Unbound while the filter changes, it is bound anew
+			// to the rows the filter shows.
+			bool leeg = dgCMbet.Count == 0 && dataGrid1.DataSource == dataSet11.Betalingen;
+			if (leeg)
+				dataGrid1.DataSource = null;
 			((DataView)dgCMbet.List).RowFilter = filter;
+			if (leeg)
+				dataGrid1.DataSource = dataSet11.Betalingen;
 		}
 
 		private void cbRek_SelectedIndexChanged(object sender, System.EventArgs e)
