@@ -128,9 +128,18 @@ namespace giro.Tests
 				Giro.Set(f, "selectedrij", 1);
 				Giro.Get<MenuItem>(f, "miDelRij").PerformClick();
 				Giro.Idle();
+				Assert.Equal(80m, Saldo("2024-01-03"));
+
+				// With the grid on its new-entry row, as Enter on the last row leaves it, the
+				// delete leaves no empty row, in edit mode or after it.
+				f.dataGrid1.CurrentRowIndex = 2;
+				Giro.Set(f, "selectedrij", 0);
+				Giro.Get<MenuItem>(f, "miDelRij").PerformClick();
+				Giro.Menu(f, 1, 1).PerformClick();
+				Giro.Idle();
+				Assert.Equal(1, f.dgCMbet.Count);
 			}
-			Assert.Equal(2, Giro.Query("SELECT * FROM Betalingen").Rows.Count);
-			Assert.Equal(80m, Saldo("2024-01-03"));
+			Assert.Equal(1, Giro.Query("SELECT * FROM Betalingen").Rows.Count);
 		}
 
 		[Fact]

@@ -2350,6 +2350,13 @@ namespace giro
 		{
 			bool verwijderd = false;
 			System.Collections.ArrayList del = new System.Collections.ArrayList();
+			// After Enter on the last row the grid stands on its new-entry row. Its own move to the
+			// clicked row drops that row when nothing was typed in it; the delete would move the
+			// current row without the grid and leave the row behind.
+			if (((DataRowView)dgCMbet.Current).IsNew)
+			{
+				dataGrid1.CurrentRowIndex = this.selectedrij;
+			}
 			// Indices are collected from last to first so that each delete does not shift the rows
 			// still to be deleted. With nothing selected, the right-clicked row is deleted.
 			for (int i = dgCMbet.Count-1; i >= 0; --i)
