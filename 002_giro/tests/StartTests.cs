@@ -21,6 +21,7 @@ namespace giro.Tests
 				Assert.Equal("Albert Heijn", f.dataGrid1[0, 3]);
 				Assert.Equal(222, f.NaamStyle.Width);
 				Assert.Equal(900, f.Width);
+				Assert.Equal(400, f.Height);
 				// The row that SelRek hides leaves no blank row under the last payment shown.
 				System.Drawing.Rectangle cel = f.dataGrid1.GetCellBounds(1, 3);
 				Assert.Equal(DataGrid.HitTestType.None, f.dataGrid1.HitTest(cel.X + 2, cel.Bottom + 2).Type);

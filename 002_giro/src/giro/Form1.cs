@@ -313,7 +313,6 @@ namespace giro
 			MenuIcon1.Add(miSortering,		"giro.ico.Sort.ico",		6);
 			MenuIcon1.Add(miOptellen,		"giro.ico.Optellen.ico",	6);
 			MenuIcon1.Add(miIcons,			"giro.ico.IconSize.ico",	6);
-			LeesCfg("cfg");
 		}
 
 		/// <summary>
@@ -1335,6 +1334,7 @@ namespace giro
 			this.Text = "GiroTelling";
 			this.SizeChanged += new System.EventHandler(this.Form1_SizeChanged);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
+			this.Load += new System.EventHandler(this.Form1_Load);
 			((System.ComponentModel.ISupportInitialize)(this.dataGrid1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.dataSet11)).EndInit();
 			this.ResumeLayout(false);
@@ -1373,9 +1373,7 @@ namespace giro
 					WindowState = (FormWindowState)Convert.ToInt32(cf.Rows[0]["State"]);
 					if (WindowState == FormWindowState.Normal)
 					{ 
-						// The saved height includes the menu, so it is subtracted to restore the
-						// same outer size.
-						this.Height					= Convert.ToInt32(cf.Rows[0]["PosH"]) - SystemInformation.MenuHeight;
+						this.Height					= Convert.ToInt32(cf.Rows[0]["PosH"]);
 						this.Width					= Convert.ToInt32(cf.Rows[0]["PosW"]);
 					}
 					CurVscrollbarWidth			= Convert.ToInt32(cf.Rows[0]["VrgW"]);
@@ -1555,6 +1553,15 @@ namespace giro
 		}
 
 		/// <summary>
+		/// The layout of giro.cfg is read once the form's load-time scaling is done, so that it
+		/// keeps the saved size.
+		/// </summary>
+		private void Form1_Load(object sender, System.EventArgs e)
+		{
+			LeesCfg("cfg");
+		}
+
+		/// <summary>
 		/// Both deferred jobs are flushed here, because no idle event follows the close.
 		/// </summary>
 		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1667,7 +1674,7 @@ namespace giro
 			if (!nwfilt && filter.StartsWith("Rekening"))
 				filter += ")";
 			// Mono's read-only DataGrid fails when its list goes from no rows to some, and then
-			// shows none and takes no clicks; before it has a window (the start's LeesCfg) it keeps
+			// shows none and takes no clicks; before it has a window (in Form1's constructor) it keeps
 			// the row count from before the filter. Unbound while the filter changes, it is bound
 			// anew to the rows the filter shows.
 			bool leeg = (dgCMbet.Count == 0 || !dataGrid1.IsHandleCreated) && dataGrid1.DataSource == dataSet11.Betalingen;
