@@ -1674,10 +1674,9 @@ namespace giro
 			if (!nwfilt && filter.StartsWith("Rekening"))
 				filter += ")";
 			// Mono's read-only DataGrid fails when its list goes from no rows to some, and then
-			// shows none and takes no clicks; before it has a window (in Form1's constructor) it keeps
-			// the row count from before the filter. Unbound while the filter changes, it is bound
-			// anew to the rows the filter shows.
-			bool leeg = (dgCMbet.Count == 0 || !dataGrid1.IsHandleCreated) && dataGrid1.DataSource == dataSet11.Betalingen;
+			// shows none and takes no clicks. Unbound while the filter changes, it is bound anew
+			// to the rows the filter shows.
+			bool leeg = dgCMbet.Count == 0 && dataGrid1.DataSource == dataSet11.Betalingen;
 			if (leeg)
 				dataGrid1.DataSource = null;
 			((DataView)dgCMbet.List).RowFilter = filter;
